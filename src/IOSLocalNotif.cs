@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+
+public class IOSLocalNotif : MonoBehaviour
+{
+	private static IOSLocalNotif instance;
+
+	public static IOSLocalNotif Instance
+	{
+		get
+		{
+			return IOSLocalNotif.instance;
+		}
+	}
+
+	private void OnApplicationPause(bool pauseStatus)
+	{
+		if (!pauseStatus)
+		{
+			this.createNotifs();
+		}
+	}
+
+	/// <summary>
+	/// Keeps one instance across scene loads and removes duplicates.
+	/// </summary>
+	private void Awake()
+	{
+		if (IOSLocalNotif.instance != null && IOSLocalNotif.instance != this)
+		{
+			UnityEngine.Object.Destroy(this);
+			UnityEngine.Object.Destroy(base.gameObject);
+			return;
+		}
+		IOSLocalNotif.instance = this;
+		UnityEngine.Object.DontDestroyOnLoad(this);
+		this.createNotifs();
+	}
+
+	public void createNotifs()
+	{
+		string appName = TextManager.translate["app_name"];
+		string message = TextManager.translate["Want to shoot some bubbles ? :)"];
+	}
+}
