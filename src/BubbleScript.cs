@@ -9,6 +9,8 @@ using UnityEngine;
 /// </summary>
 public class BubbleScript : MonoBehaviour
 {
+	public const int BUBBLE_ROW = 10, BUBBLE_MULTICOLOR = 11, BUBBLE_TIMER = 12, BUBBLE_BOMB = 13, BUBBLE_SHADOW = 14, BUBBLE_COLONY = 15;
+
 	public float GROW_DELAY = 0.6f;
 
 	public float fallDuration = 0.2f;

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.iOS;
 
 public class IOSLocalNotif : MonoBehaviour
 {
@@ -41,5 +42,11 @@ public class IOSLocalNotif : MonoBehaviour
 	{
 		string appName = TextManager.translate["app_name"];
 		string message = TextManager.translate["Want to shoot some bubbles ? :)"];
+		NotificationServices.CancelAllLocalNotifications();
+		LocalNotification notif = new LocalNotification();
+		notif.fireDate = DateTime.Now.AddDays(1);
+		notif.alertAction = appName;
+		notif.alertBody = message;
+		NotificationServices.ScheduleLocalNotification(notif);
 	}
 }

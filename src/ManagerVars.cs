@@ -13,6 +13,7 @@ public class ManagerVars : MonoBehaviour
 	public static int MODE_ARCADE = 1;
 
 	public static int nbWorld = 22;
+	public static int nbLevels = 100;
 
 	private static ManagerVars _instance;
 	public static ManagerVars instance {

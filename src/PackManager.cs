@@ -34,6 +34,8 @@ public class PackManager : MonoBehaviour {
 	public float resolutionTime2Stars;
 
 	private bool[] usedColors;
+
+	private List<object> itemsDict;
 	
 	/// <summary>
 	/// Expects loadPack to have filled packContent first. The items list is row-major with
@@ -70,7 +72,7 @@ public class PackManager : MonoBehaviour {
 		GameManager.instance.LINE_DOWN_START_BUBBLE = LINE_DOWN_START_BUBBLE_new;
 		GameManager.instance.ARRAY_START_LINES = 15;
 		
-		List<object> itemsDict = levelDict["items"] as List<object>;
+		itemsDict = levelDict["items"] as List<object>;
 		
 		for(int i = 0; i < maxHeight; i++) {
 			for(int j = 0; j < maxWidth; j++) {
@@ -257,7 +259,7 @@ public class PackManager : MonoBehaviour {
 			if(leftUp == type) size+= propagate(line-1, column, type, actualLevel);
 			if(rightUp == type) size+= propagate(line-1, column-1,  type, actualLevel);
 			if(leftDown == type) size+= propagate(line+1, column,  type, actualLevel);
-			if(left == type) size+= propagate(line+1, column-1,  type, actualLevel);
+			if(rightDown == type) size+= propagate(line+1, column-1,  type, actualLevel);
 			
 		}
 		else {
@@ -284,7 +286,7 @@ public class PackManager : MonoBehaviour {
 				return -1;
 			}
 			else {
-				int itemTypeAndAttach = -1;
+				int itemTypeAndAttach = (int)(float)itemsDict[line*maxWidth+column];
 					
 				int type = getBubbleTypeFinal(getBubbleType(itemTypeAndAttach));
 				if(type >= 0 && type < 10 && type == baseType) {

@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using UnityEngine;
 
 /// <summary>
@@ -42,6 +41,14 @@ public class PackSelector : MonoBehaviour {
 	void Start() {
 		if (_instance == null)
 			_instance = this;
+		
+#if (UNITY_ANDROID)
+		grid = gridAndroid;
+		draggablePanel = draggablePanelAndroid;
+#else
+		grid = gridIphone;
+		draggablePanel = draggablePanelIphone;
+#endif
 		
 		// The pool preloads 100 items, one for each level slot in a world.
 		spawnerPack = new Spawner();
