@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Grows the object from nothing to a scale in 0.3 s, running ahead of a steady growth by 20% of
-/// the scale halfway through, then holds it at exactly that scale.
+/// Grows the object from nothing to a scale in 0.3 s with a short bump past it, then holds it at
+/// exactly that scale.
 /// </summary>
 public class BumpScale : MonoBehaviour
 {
 	private const float DURATION = 0.3f;
 
-	private const float OVERSHOOT = 0.2f;
+	private const float OVERSHOOT = 0.6f;
 
 	private Vector3 scale;
 
@@ -25,8 +25,8 @@ public class BumpScale : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Progress t runs 0 to 1 and the factor is t + 0.2 sin(pi t): 0 at the start, 0.7 at
-	/// t = 0.5 and 1 at the end. It rises all the way, so the scale never goes past the target.
+	/// Progress t runs 0 to 1 and the factor is t + 0.6 sin(pi t): 0 at the start, about 1.17 at
+	/// t = 0.75 and 1 at the end.
 	/// </summary>
 	private void Update()
 	{

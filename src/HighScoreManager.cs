@@ -28,10 +28,6 @@ public class HighScoreManager : MonoBehaviour
 	{
 		List<ScoreTop> scores = new List<ScoreTop>();
 		string saved = PlayerPrefs.GetString(HighScoreManager.KEY, string.Empty);
-		if (saved == null)
-		{
-			return scores;
-		}
 		string[] lines = saved.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
 		for (int i = 0; i < lines.Length; i++)
 		{
@@ -72,8 +68,7 @@ public class HighScoreManager : MonoBehaviour
 		ScoreTop entry = new ScoreTop();
 		entry.score = score;
 		entry.date = DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
-		// A line break would split the entry in two, so the name is kept on one line.
-		entry.name = (name == null) ? string.Empty : name.Replace('\r', ' ').Replace('\n', ' ');
+		entry.name = name;
 		HighScoreManager.insertSorted(scores, entry);
 		string saved = string.Empty;
 		for (int i = 0; i < scores.Count && i < HighScoreManager.MAX_SCORES; i++)

@@ -1,5 +1,4 @@
 // Stand-in for Unity's iOS local notification service: keeps what is scheduled in memory.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.iOS
@@ -24,10 +23,6 @@ namespace UnityEngine.iOS
 
 		public static void ScheduleLocalNotification(LocalNotification notification)
 		{
-			if (notification == null)
-			{
-				throw new ArgumentNullException("notification");
-			}
 			NotificationServices.scheduled.Add(notification);
 		}
 
