@@ -134,6 +134,7 @@ public class ManagerVars : MonoBehaviour
 		if(alreadyLostAChallenge){return;}
 
 		PlayerPrefs.SetInt("alreadyLostAChallenge",1);
+		alreadyLostAChallenge = true;
 
 		if(!fromMenu)return;
 		PluginScript.Instance.submitAchievement("com.renrivan.game.BubbleShoot.ChallengeLost");
