@@ -6,12 +6,8 @@ public class UIDraggablePanel : MonoBehaviour
 	/// <summary>Last amount passed to SetDragAmount (0..1 on each axis).</summary>
 	public Vector2 dragAmount;
 
-	/// <summary>Whether the last SetDragAmount asked to update the scroll bars.</summary>
-	public bool scrollbarsUpdated;
-
 	public void SetDragAmount(float x, float y, bool updateScrollbars)
 	{
 		this.dragAmount = new Vector2(x, y);
-		this.scrollbarsUpdated = updateScrollbars;
 	}
 }

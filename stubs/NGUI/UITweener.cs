@@ -13,17 +13,6 @@ public abstract class UITweener : MonoBehaviour
 
 	private bool mForward = true;
 
-	public bool isPlaying
-	{
-		get { return this.mPlaying; }
-	}
-
-	/// <summary>Direction of the last Play: true toward to, false toward from.</summary>
-	public bool isForward
-	{
-		get { return this.mForward; }
-	}
-
 	/// <summary>Stops the tween and puts it back at its start (factor 0, from applied).</summary>
 	public void Reset()
 	{

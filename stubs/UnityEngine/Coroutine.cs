@@ -1,5 +1,5 @@
 // Stand-in for Unity's Coroutine: runs to its first yield when started, then one step a frame
-// once what it waits for is over (null: the next frame; WaitForSeconds; another Coroutine).
+// once what it waits for is over (null: the next frame; WaitForSeconds).
 using System.Collections;
 
 namespace UnityEngine
@@ -12,8 +12,6 @@ namespace UnityEngine
 
 		private int stepFrame = -1;
 
-		private Coroutine waitFor;
-
 		internal bool done;
 
 		internal Coroutine(IEnumerator routine)
@@ -23,12 +21,11 @@ namespace UnityEngine
 
 		internal void Step()
 		{
-			if (this.done || this.stepFrame == Time.frameCount || Time.time < this.resumeAt || (this.waitFor != null && !this.waitFor.done))
+			if (this.done || this.stepFrame == Time.frameCount || Time.time < this.resumeAt)
 			{
 				return;
 			}
 			this.stepFrame = Time.frameCount;
-			this.waitFor = null;
 			if (!this.routine.MoveNext())
 			{
 				this.done = true;
@@ -38,10 +35,6 @@ namespace UnityEngine
 			if (current is WaitForSeconds)
 			{
 				this.resumeAt = Time.time + ((WaitForSeconds)current).seconds;
-			}
-			else if (current is Coroutine)
-			{
-				this.waitFor = (Coroutine)current;
 			}
 		}
 	}

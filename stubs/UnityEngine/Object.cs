@@ -40,20 +40,6 @@ namespace UnityEngine
 			return o != null;
 		}
 
-		public override bool Equals(object o)
-		{
-			if (o == null)
-			{
-				return this.destroyed;
-			}
-			return o is Object && this == (Object)o;
-		}
-
-		public override int GetHashCode()
-		{
-			return base.GetHashCode();
-		}
-
 		/// <summary>
 		/// Carried out at the end of the frame.
 		/// </summary>
