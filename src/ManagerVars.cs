@@ -187,11 +187,12 @@ public class ManagerVars : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Writes without comparing. setScore does the comparison before calling this. Packs up to 10
-	/// use unprefixed cloud keys, and later packs use "V2-" keys.
+	/// Writes the score only when it is higher than the saved one (-1 for a level never played,
+	/// so -1 is never written). Packs up to 10 use unprefixed cloud keys, and later packs use "V2-" keys.
 	/// </summary>
 	public static void setScoreIfHigher(int pack, int level, int score, bool toCloud)
 	{
+		if(score <= getScore(pack,level)) return;
 		PlayerPrefs.SetInt("pack_"+pack+"_"+level,score);
 		
 		if(fromMenu && toCloud)

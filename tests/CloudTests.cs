@@ -32,6 +32,16 @@ public class CloudTests : GameTest
 	}
 
 	[Fact]
+	public void DeviceKeepsBetterStarsThanALowerOrMalformedCloudValue()
+	{
+		PlayerPrefs.SetInt("pack_1_2", 3);
+		PlayerPrefs.SetInt("pack_2_3", 2);
+		Launch("pack_1_2", "1", "pack_2_3", "x");
+		Assert.Equal(3, ManagerVars.getScore(1, 2));
+		Assert.Equal(2, ManagerVars.getScore(2, 3));
+	}
+
+	[Fact]
 	public void DeviceAheadOfTheCloudKeepsItsProgressAndPushesItBackOnlyFromTheMenu()
 	{
 		PlayerPrefs.SetInt("maxWorld", 3);
