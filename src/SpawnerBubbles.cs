@@ -277,14 +277,16 @@ public class SpawnerBubbles : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Types below 10 are never taken from the color pools; each call instantiates a new object.
-	/// Types 8 and 9 fall back to the red prefab through getBubble's default. Types 10..15 come
-	/// from their pools and have their BubbleScript type reset. Any other type returns null.
+	/// Types 0..7 come from their color pools. Types 8 and 9 have no pool: each call instantiates
+	/// the red prefab through getBubble's default. Types 10..15 come from their pools and have
+	/// their BubbleScript type reset. Any other type returns null.
 	/// </summary>
 	public GameObject dequeue (int type)
 	{
 		GameObject go = null;
-		if (type < 10) {
+		if (type < 8) {
+			go = spawnerColors [type].dequeue ();
+		} else if (type < 10) {
 			if (ManagerVars.BubbleLODHigh) {
 				go = (GameObject)Instantiate (getBubble (type));
 			} else {
@@ -344,9 +346,8 @@ public class SpawnerBubbles : MonoBehaviour
 		o.SetActiveRecursively (false);
 		o.GetComponent<BubbleScript> ().enabled = false;
 		o.transform.parent = null;
-		// Types 0..7 go back into the color pool for that index, even though dequeue instantiates
-		// regular bubbles instead of taking them from it. A type matching no case is left
-		// deactivated and is not pooled.
+		// Types 0..7 go back into the color pool for that index, which dequeue takes them from.
+		// A type matching no case is left deactivated and is not pooled.
 		if (o.GetComponent<BubbleScript> ().getType () < 8) {
 			spawnerColors [o.GetComponent<BubbleScript> ().getType ()].enqueue (o);
 		} else {

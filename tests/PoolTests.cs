@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -24,22 +25,36 @@ public class PoolTests : GameTest
 		Assert.False(bomb.enabled);
 		Assert.Null(bomb.transform.parent);
 		Assert.Same(bomb.gameObject, sp.dequeue(13));
+
+		// A colour bubble sent back is handed out again once those queued before it are.
+		GameObject blue = sp.dequeue(2);
+		blue.GetComponent<BubbleScript>().setType(2);
+		sp.enqueue(blue);
+		List<GameObject> blues = new List<GameObject>();
+		for (int i = 0; i < 50; i++)
+		{
+			blues.Add(sp.dequeue(2));
+		}
+		Assert.Contains(blue, blues);
 	}
 
 	[Fact]
 	public void ColourBubblesAndParticlesFollowTheirColour()
 	{
+		ManagerVars.BubbleLODHigh = false;
 		StartGame(1, 1, ManagerVars.MODE_CHALLENGE);
 		SpawnerBubbles sp = SpawnerBubbles.instance;
 
-		Assert.Equal("bubble_Blue(Clone)", sp.dequeue(2).name);
-		Assert.Equal("bubble_Red(Clone)", sp.dequeue(9).name);
+		Assert.Equal("bubble_Blue0(Clone)", sp.dequeue(2).name);
+		Assert.Equal("bubble_Red0(Clone)", sp.dequeue(9).name);
 		Assert.Equal("particleBubble_Purple(Clone)", sp.getParticles(5).name);
 		Assert.Equal("particleBubble_MultiColor(Clone)", sp.getParticles(11).name);
 		Assert.Equal(Color.yellow, SpawnerBubbles.getColor(3));
 		Assert.Equal(Color.red, SpawnerBubbles.getColor(12));
-		ManagerVars.BubbleLODHigh = false;
+		// The colour pools keep the level of detail they were made with; types 8 and 9 read it anew.
+		ManagerVars.BubbleLODHigh = true;
 		Assert.Equal("bubble_BrownLight0(Clone)", sp.dequeue(7).name);
+		Assert.Equal("bubble_Red(Clone)", sp.dequeue(8).name);
 	}
 
 	[Fact]
