@@ -217,7 +217,7 @@ public class BubbleScript : MonoBehaviour
 		{
 			// Bomb fall: Y, X and each acceleration get a random sign, so a blast throws bubbles
 			// in any direction.
-			this.speedFallZ = this.speedFallZMin + UnityEngine.Random.value * (this.speedFallZMaxB - this.speedFallZMinB);
+			this.speedFallZ = this.speedFallZMinB + UnityEngine.Random.value * (this.speedFallZMaxB - this.speedFallZMinB);
 			this.speedFallY = this.speedFallYMinB + UnityEngine.Random.value * (this.speedFallYMaxB - this.speedFallYMinB) * ((UnityEngine.Random.value > 0.5f) ? 1 : -1);
 			this.speedFallX = this.speedFallXMinB + UnityEngine.Random.value * (this.speedFallXMaxB - this.speedFallXMinB) * ((UnityEngine.Random.value > 0.5f) ? 1 : -1);
 			this.accFallX = this.accFallXMinB + UnityEngine.Random.value * (this.accFallXMaxB - this.accFallXMinB) * ((UnityEngine.Random.value > 0.5f) ? 1 : -1);
@@ -511,10 +511,10 @@ public class BubbleScript : MonoBehaviour
 						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(-num4 * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), -num4 * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), 0f);
 						break;
 					case GameManager.Direction.DOWN:
-						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(0f, -num4 * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), 0f);
+						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(0f, -num4 * this.animCastBubbleForce, 0f);
 						break;
 					case GameManager.Direction.UP:
-						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(0f, num4 * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), 0f);
+						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(0f, num4 * this.animCastBubbleForce, 0f);
 						break;
 					}
 				}
@@ -560,6 +560,7 @@ public class BubbleScript : MonoBehaviour
 		{
 			Vector3 vector = base.transform.localPosition;
 			vector.Set(GameManager.instance.wallRightX - GameManager.instance.BUBBLE_SCALE, base.transform.localPosition.y, base.transform.localPosition.z);
+			base.transform.localPosition = vector;
 			this.angle = 3.14159274f - this.angle;
 			this.right = false;
 			if (this.type == 10)
@@ -572,6 +573,7 @@ public class BubbleScript : MonoBehaviour
 		{
 			Vector3 vector2 = base.transform.localPosition;
 			vector2.Set(GameManager.instance.wallLeftX + GameManager.instance.BUBBLE_SCALE, base.transform.localPosition.y, base.transform.localPosition.z);
+			base.transform.localPosition = vector2;
 			this.angle = 3.14159274f - this.angle;
 			this.right = true;
 			if (this.type == 10)

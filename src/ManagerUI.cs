@@ -443,18 +443,17 @@ public class ManagerUI:MonoBehaviour
 			star2_ok=false;
 			hud_PSstar2.active=false;
 			hud_star2.enabled=false;
-			// Losing the 2-star time leaves one star. This block runs after the 3-star block has
-			// set 2, so once both limits pass, scoreStar ends at 1.
+			// Losing the 2-star time leaves one star, whatever the 3-star block below does.
 			ManagerVars.scoreStar=1;
 		}
-		// If the 3-star limit is shorter than the 2-star limit, this fires first and sets 2. The
-		// 2-star check above later lowers it to 1.
+		// The 3-star limit is the shorter one, so this usually fires first and sets 2. The 2-star
+		// check above later lowers it to 1; if both limits pass in one frame, 1 stays.
 		if (ManagerVars.MODE==ManagerVars.MODE_CHALLENGE && star3_ok && GameManager.instance.gameDuration>PackManager.instance.resolutionTime3Stars)
 		{
 			star3_ok=false;
 			hud_PSstar3.active=false;
 			hud_star3.enabled=false;
-			ManagerVars.scoreStar=2;
+			if(star2_ok) ManagerVars.scoreStar=2;
 		}
 		
 		if (!GameManager.instance.finished && ManagerVars.MODE==ManagerVars.MODE_CHALLENGE)

@@ -140,6 +140,7 @@ public class PointsScript : MonoBehaviour {
 			}else{
 				ManagerUI.instance.pointsSpawner.enqueue(gameObject);
 			}
+			return;
 		}
 
 		updateScale();

@@ -141,6 +141,13 @@ public class ResizeFontTranslation : MonoBehaviour {
                 transform.localScale = new Vector3(transform.localScale.x * (DanishResize / 100.0f), transform.localScale.y * (DanishResize / 100.0f), transform.localScale.z);
             }
         }
+        else if (Application.systemLanguage == SystemLanguage.Greek)
+        {
+            if (GreekResize < 100.0f)
+            {
+                transform.localScale = new Vector3(transform.localScale.x * (GreekResize / 100.0f), transform.localScale.y * (GreekResize / 100.0f), transform.localScale.z);
+            }
+        }
         else if (Application.systemLanguage == SystemLanguage.Finnish)
         {
             if (FinnishResize < 100.0f)

@@ -11,6 +11,7 @@ namespace UnityEngine
 		Finnish,
 		French,
 		German,
+		Greek,
 		Indonesian,
 		Italian,
 		Japanese,
