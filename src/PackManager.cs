@@ -44,7 +44,7 @@ public class PackManager : MonoBehaviour {
 	public int loadLevel(int actualLevel, float ballSize, float LINE_OUTSCREEN_UP, float LINE_DOWN_START_BUBBLE) {
 		
 		
-		var dict = ZalsaLix.Deserialize(packContent) as Dictionary<string, object>;
+		var dict = Json.Deserialize(packContent) as Dictionary<string, object>;
 		
 		List<object> levels =  dict["levels"] as List<object>;
 		

@@ -41,7 +41,7 @@ public class TextManager
 		TextAsset asset = Resources.Load("texts") as TextAsset;
 		if (asset != null)
 		{
-			languages = ZalsaLix.Deserialize(asset.text) as Dictionary<string, object>;
+			languages = Json.Deserialize(asset.text) as Dictionary<string, object>;
 		}
 		else
 		{

@@ -7,7 +7,7 @@ namespace RenriVan
 	/// Minimal JSON reader: objects become Dictionary&lt;string, object&gt;, arrays List&lt;object&gt;,
 	/// numbers boxed floats, and strings, booleans and null stay as they are.
 	/// </summary>
-	public static class ZalsaLix
+	public static class Json
 	{
 		/// <summary>
 		/// Throws a JsonException on malformed text. In an object a repeated key keeps its last value.
@@ -20,7 +20,7 @@ namespace RenriVan
 			}
 			using (JsonDocument document = JsonDocument.Parse(json))
 			{
-				return ZalsaLix.convert(document.RootElement);
+				return Json.convert(document.RootElement);
 			}
 		}
 
@@ -33,7 +33,7 @@ namespace RenriVan
 				Dictionary<string, object> dict = new Dictionary<string, object>();
 				foreach (JsonProperty property in element.EnumerateObject())
 				{
-					dict[property.Name] = ZalsaLix.convert(property.Value);
+					dict[property.Name] = Json.convert(property.Value);
 				}
 				return dict;
 			}
@@ -42,7 +42,7 @@ namespace RenriVan
 				List<object> list = new List<object>();
 				foreach (JsonElement item in element.EnumerateArray())
 				{
-					list.Add(ZalsaLix.convert(item));
+					list.Add(Json.convert(item));
 				}
 				return list;
 			}
