@@ -407,10 +407,10 @@ public class BubbleScript : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		float num = Time.deltaTime;
-		if (num > 0.04f)
+		float dt = Time.deltaTime;
+		if (dt > 0.04f)
 		{
-			num = 0.04f;
+			dt = 0.04f;
 		}
 		if (this.getType() != 10 && this.getType() != 13 && this.getType() != 14)
 		{
@@ -418,12 +418,12 @@ public class BubbleScript : MonoBehaviour
 		}
 		if (this.falling)
 		{
-			this.speedFallX += this.accFallX * num;
-			this.speedFallY += this.accFallY * num;
-			this.speedFallZ += this.accFallZ * num;
-			base.transform.position += new Vector3(0f, 0f, this.speedFallZ * num);
-			base.transform.position += new Vector3(0f, this.speedFallY * num, 0f);
-			base.transform.position += new Vector3(this.speedFallX * num, 0f, 0f);
+			this.speedFallX += this.accFallX * dt;
+			this.speedFallY += this.accFallY * dt;
+			this.speedFallZ += this.accFallZ * dt;
+			base.transform.position += new Vector3(0f, 0f, this.speedFallZ * dt);
+			base.transform.position += new Vector3(0f, this.speedFallY * dt, 0f);
+			base.transform.position += new Vector3(this.speedFallX * dt, 0f, 0f);
 			// The star trail starts on the third falling frame; setting the counter to 4 keeps it
 			// from restarting.
 			this.firstTimeFalling++;
@@ -442,25 +442,25 @@ public class BubbleScript : MonoBehaviour
 		{
 			// Grow progress from 0 to 1; at 0.3 s with GROW_DELAY 0.6 the bubble sits 5 units,
 			// half of grow_distance, in front of its slot.
-			float num2 = (Timer.getTime() - this.growStartTime) / this.GROW_DELAY;
-			if (num2 >= 1f)
+			float growProgress = (Timer.getTime() - this.growStartTime) / this.GROW_DELAY;
+			if (growProgress >= 1f)
 			{
 				this.grow = false;
 				base.transform.position = GameManager.instance.getPos(this.line, this.column);
 			}
 			else
 			{
-				base.transform.position = GameManager.instance.getPos(this.line, this.column) + -Vector3.forward * this.grow_distance * (1f - num2);
+				base.transform.position = GameManager.instance.getPos(this.line, this.column) + -Vector3.forward * this.grow_distance * (1f - growProgress);
 			}
 		}
 		else if (this.fallingByBomb)
 		{
-			this.speedFallX += this.accFallX * num;
-			this.speedFallY += this.accFallY * num;
-			this.speedFallZ += this.accFallZ * num;
-			base.transform.position += new Vector3(0f, 0f, this.speedFallZ * num);
-			base.transform.position += new Vector3(0f, this.speedFallY * num, 0f);
-			base.transform.position += new Vector3(this.speedFallX * num, 0f, 0f);
+			this.speedFallX += this.accFallX * dt;
+			this.speedFallY += this.accFallY * dt;
+			this.speedFallZ += this.accFallZ * dt;
+			base.transform.position += new Vector3(0f, 0f, this.speedFallZ * dt);
+			base.transform.position += new Vector3(0f, this.speedFallY * dt, 0f);
+			base.transform.position += new Vector3(this.speedFallX * dt, 0f, 0f);
 			this.firstTimeFalling++;
 			if (this.effectStarsFall != null && this.firstTimeFalling == 3)
 			{
@@ -479,42 +479,42 @@ public class BubbleScript : MonoBehaviour
 			{
 				// Cast wobble: offset rises to half the force at the midpoint and returns to zero,
 				// then snaps to the start position.
-				float num3 = (Time.time - this.animCastBubbleTimeStart) / this.animCastBubbleDuration;
-				if (num3 > 1f)
+				float castProgress = (Time.time - this.animCastBubbleTimeStart) / this.animCastBubbleDuration;
+				if (castProgress > 1f)
 				{
 					this.animCastBubbles = false;
 					base.transform.localPosition = this.animCastBubbleStartPosition;
 				}
 				else
 				{
-					float num4 = (num3 <= 0.5f) ? num3 : (1f - num3);
+					float wobble = (castProgress <= 0.5f) ? castProgress : (1f - castProgress);
 					switch (this.animCastBubbleDirection)
 					{
 					case GameManager.Direction.RIGHT:
-						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(num4 * this.animCastBubbleForce, 0f, 0f);
+						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(wobble * this.animCastBubbleForce, 0f, 0f);
 						break;
 					case GameManager.Direction.LEFT:
-						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(-num4 * this.animCastBubbleForce, 0f, 0f);
+						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(-wobble * this.animCastBubbleForce, 0f, 0f);
 						break;
 					case GameManager.Direction.UPRIGHT:
 						// Diagonals split the force by 1/sqrt(2) per axis so the push length
 						// matches the straight directions.
-						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(num4 * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), num4 * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), 0f);
+						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(wobble * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), wobble * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), 0f);
 						break;
 					case GameManager.Direction.UPLEFT:
-						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(-num4 * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), num4 * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), 0f);
+						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(-wobble * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), wobble * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), 0f);
 						break;
 					case GameManager.Direction.DOWNRIGHT:
-						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(num4 * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), -num4 * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), 0f);
+						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(wobble * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), -wobble * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), 0f);
 						break;
 					case GameManager.Direction.DOWNLEFT:
-						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(-num4 * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), -num4 * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), 0f);
+						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(-wobble * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), -wobble * this.animCastBubbleForce * 1f / Mathf.Sqrt(2f), 0f);
 						break;
 					case GameManager.Direction.DOWN:
-						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(0f, -num4 * this.animCastBubbleForce, 0f);
+						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(0f, -wobble * this.animCastBubbleForce, 0f);
 						break;
 					case GameManager.Direction.UP:
-						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(0f, num4 * this.animCastBubbleForce, 0f);
+						base.transform.localPosition = this.animCastBubbleStartPosition + new Vector3(0f, wobble * this.animCastBubbleForce, 0f);
 						break;
 					}
 				}
@@ -529,12 +529,12 @@ public class BubbleScript : MonoBehaviour
 	public void continuousPhysicUpdate(float dt)
 	{
 		this.timePhysic += dt;
-		float num = this.speedBase + this.speedAcc * (this.timePhysic - 0.25f);
-		if (num > 120f)
+		float speed = this.speedBase + this.speedAcc * (this.timePhysic - 0.25f);
+		if (speed > 120f)
 		{
-			num = 120f;
+			speed = 120f;
 		}
-		base.transform.localPosition += new Vector3(num * dt * Mathf.Cos(this.angle), num * dt * Mathf.Sin(this.angle), 0f);
+		base.transform.localPosition += new Vector3(speed * dt * Mathf.Cos(this.angle), speed * dt * Mathf.Sin(this.angle), 0f);
 	}
 
 	/// <summary>

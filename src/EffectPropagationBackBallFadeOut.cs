@@ -24,10 +24,10 @@ public class EffectPropagationBackBallFadeOut : MonoBehaviour
 		{
 			return;
 		}
-		float num = (Timer.getTime() - this.timeFade) / this.speedFade;
-		if (num < 1f)
+		float progress = (Timer.getTime() - this.timeFade) / this.speedFade;
+		if (progress < 1f)
 		{
-			base.transform.localScale = this.baseScale * (1f - num);
+			base.transform.localScale = this.baseScale * (1f - progress);
 		}
 		else
 		{

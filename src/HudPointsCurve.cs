@@ -40,9 +40,9 @@ public class HudPointsCurve : MonoBehaviour
 
 	private void Update()
 	{
-		float num = base.transform.position.x - this.to.x;
-		float num2 = base.transform.position.y - this.to.y;
-		float num3 = Mathf.Sqrt(num * num + num2 * num2);
+		float diffX = base.transform.position.x - this.to.x;
+		float diffY = base.transform.position.y - this.to.y;
+		float distance = Mathf.Sqrt(diffX * diffX + diffY * diffY);
 		if (this.alpha > 0.5f)
 		{
 			this.alpha -= 1f * Time.deltaTime;
@@ -62,15 +62,15 @@ public class HudPointsCurve : MonoBehaviour
 			base.transform.localScale = new Vector3(this.scale, this.scale, base.transform.localScale.z);
 		}
 		// Movement stops within 0.5 units of the target.
-		if (num3 > 0.5f)
+		if (distance > 0.5f)
 		{
 			if (this.alpha <= 1f)
 			{
 				// Angle points away from the target; the negative step term moves the label toward
 				// it with growing speed.
-				float num4 = Mathf.Atan2(base.transform.position.y - this.to.y, base.transform.position.x - this.to.x);
-				float x = base.transform.position.x + Mathf.Cos(num4) * (6f * Time.deltaTime * Time.deltaTime / 2f - this.speed * Time.deltaTime);
-				float y = base.transform.position.y + Mathf.Sin(num4) * (6f * Time.deltaTime * Time.deltaTime / 2f - this.speed * Time.deltaTime);
+				float angle = Mathf.Atan2(base.transform.position.y - this.to.y, base.transform.position.x - this.to.x);
+				float x = base.transform.position.x + Mathf.Cos(angle) * (6f * Time.deltaTime * Time.deltaTime / 2f - this.speed * Time.deltaTime);
+				float y = base.transform.position.y + Mathf.Sin(angle) * (6f * Time.deltaTime * Time.deltaTime / 2f - this.speed * Time.deltaTime);
 				this.speed += 7f * Time.deltaTime;
 				base.transform.position = new Vector3(x, y, base.transform.position.z);
 			}

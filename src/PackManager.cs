@@ -192,11 +192,11 @@ public class PackManager : MonoBehaviour {
 	/// Example: 4 attached groups, 10 groups in all, 3 colours. 3 stars = (4*1.5*3 + 6*0.45*3)*0.8
 	/// = 20.88, and 2 stars = 25.056. Levels 0 to 9 get both times multiplied by 1.5.
 	/// </summary>
-	private void calculateAverageTime(int numberOfBubbles, int numberOfCOlors, int[] packets, int numberOfPackets, int[] bonus, int actualLevel) {
+	private void calculateAverageTime(int numberOfBubbles, int numberOfColors, int[] packets, int numberOfPackets, int[] bonus, int actualLevel) {
 		// The colour weight stops growing after 5 colours.
-		if(numberOfCOlors > 5) numberOfCOlors = 5;
+		if(numberOfColors > 5) numberOfColors = 5;
 
-		resolutionTime3Stars = (packetNumberAttached*1.5f)*numberOfCOlors + (numberOfPackets - packetNumberAttached)*0.5f*0.9f*numberOfCOlors;
+		resolutionTime3Stars = (packetNumberAttached*1.5f)*numberOfColors + (numberOfPackets - packetNumberAttached)*0.5f*0.9f*numberOfColors;
 		resolutionTime3Stars *= 0.8f;
 
 		resolutionTime2Stars = resolutionTime3Stars*1.2f;

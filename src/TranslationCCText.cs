@@ -48,9 +48,9 @@ public class TranslationCCText : MonoBehaviour {
 
             if (translateMe && GetComponent<UILabel>() != null)
             {
-                string a = GetComponent<UILabel>().text;
+                string key = GetComponent<UILabel>().text;
                 // The original text is the key into TextManager.translate.
-                GetComponent<UILabel>().text = TextManager.translate[a];
+                GetComponent<UILabel>().text = TextManager.translate[key];
             }
         }
     }
