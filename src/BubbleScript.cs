@@ -157,7 +157,7 @@ public class BubbleScript : MonoBehaviour
 	{
 		this.rotateClockwise = true;
 		this.initFallValues(false, false, false);
-		if (this.getType() != 10 && this.getType() != 13 && this.getType() != 14)
+		if (this.getType() != BubbleScript.BUBBLE_ROW && this.getType() != BubbleScript.BUBBLE_BOMB && this.getType() != BubbleScript.BUBBLE_SHADOW)
 		{
 			base.transform.localRotation = SpawnerBubbles.instance.getRotation(this.type);
 		}
@@ -412,7 +412,7 @@ public class BubbleScript : MonoBehaviour
 		{
 			dt = 0.04f;
 		}
-		if (this.getType() != 10 && this.getType() != 13 && this.getType() != 14)
+		if (this.getType() != BubbleScript.BUBBLE_ROW && this.getType() != BubbleScript.BUBBLE_BOMB && this.getType() != BubbleScript.BUBBLE_SHADOW)
 		{
 			base.transform.localRotation = SpawnerBubbles.instance.getRotation(this.type);
 		}
@@ -558,12 +558,10 @@ public class BubbleScript : MonoBehaviour
 	{
 		if (this.right && base.transform.localPosition.x > GameManager.instance.wallRightX - GameManager.instance.BUBBLE_SCALE)
 		{
-			Vector3 vector = base.transform.localPosition;
-			vector.Set(GameManager.instance.wallRightX - GameManager.instance.BUBBLE_SCALE, base.transform.localPosition.y, base.transform.localPosition.z);
-			base.transform.localPosition = vector;
-			this.angle = 3.14159274f - this.angle;
+			base.transform.localPosition = new Vector3(GameManager.instance.wallRightX - GameManager.instance.BUBBLE_SCALE, base.transform.localPosition.y, base.transform.localPosition.z);
+			this.angle = Mathf.PI - this.angle;
 			this.right = false;
-			if (this.type == 10)
+			if (this.type == BubbleScript.BUBBLE_ROW)
 			{
 				base.transform.localRotation = Quaternion.identity;
 				base.transform.RotateAround(new Vector3(0f, 1f, 0f), this.angle);
@@ -571,12 +569,10 @@ public class BubbleScript : MonoBehaviour
 		}
 		if (!this.right && base.transform.localPosition.x < GameManager.instance.wallLeftX + GameManager.instance.BUBBLE_SCALE)
 		{
-			Vector3 vector2 = base.transform.localPosition;
-			vector2.Set(GameManager.instance.wallLeftX + GameManager.instance.BUBBLE_SCALE, base.transform.localPosition.y, base.transform.localPosition.z);
-			base.transform.localPosition = vector2;
-			this.angle = 3.14159274f - this.angle;
+			base.transform.localPosition = new Vector3(GameManager.instance.wallLeftX + GameManager.instance.BUBBLE_SCALE, base.transform.localPosition.y, base.transform.localPosition.z);
+			this.angle = Mathf.PI - this.angle;
 			this.right = true;
-			if (this.type == 10)
+			if (this.type == BubbleScript.BUBBLE_ROW)
 			{
 				base.transform.localRotation = Quaternion.identity;
 				base.transform.RotateAround(new Vector3(0f, 1f, 0f), this.angle);

@@ -82,7 +82,7 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public static float getUpUnderHud()
 	{
-		return GameManager.instance.cameraGame.ScreenToWorldPoint(new Vector3(0f, (float)Screen.height * (1f - GameManager.HUD_HEIGHT), 0f)).y;
+		return GameManager.instance.cameraGame.ScreenToWorldPoint(new Vector3(0f, Screen.height * (1f - GameManager.HUD_HEIGHT), 0f)).y;
 	}
 
 	/// <summary>
@@ -91,12 +91,12 @@ public class GameManager : MonoBehaviour
 	/// </summary>
 	public Vector3 getPos(int line, int column)
 	{
-		float x = this.wallLeftX + this.BUBBLE_SCALE * ((float)column + 0.5f);
+		float x = this.wallLeftX + this.BUBBLE_SCALE * (column + 0.5f);
 		if ((this.ARRAY_START_LINES - line) % 2 != 0)
 		{
 			x += this.BUBBLE_SCALE / 2f;
 		}
-		float y = this.LINE_DOWN_START_BUBBLE + (float)line * this.BUBBLE_SCALE;
+		float y = this.LINE_DOWN_START_BUBBLE + line * this.BUBBLE_SCALE;
 		return new Vector3(x, y, 0f);
 	}
 

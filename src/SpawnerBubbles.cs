@@ -294,27 +294,27 @@ public class SpawnerBubbles : MonoBehaviour
 			}
 		} else {
 			switch (type) {
-			case 10:
+			case BubbleScript.BUBBLE_ROW:
 				go = spawnerRow.dequeue ();
 				go.GetComponent<BubbleScript> ().setType (BubbleScript.BUBBLE_ROW);
 				break;
-			case 11:
+			case BubbleScript.BUBBLE_MULTICOLOR:
 				go = spawnerMultiColor.dequeue ();
 				go.GetComponent<BubbleScript> ().setType (BubbleScript.BUBBLE_MULTICOLOR);
 				break;
-			case 12:
+			case BubbleScript.BUBBLE_TIMER:
 				go = spawnerTimer.dequeue ();
 				go.GetComponent<BubbleScript> ().setType (BubbleScript.BUBBLE_TIMER);
 				break;
-			case 13:
+			case BubbleScript.BUBBLE_BOMB:
 				go = spawnerBomb.dequeue ();
 				go.GetComponent<BubbleScript> ().setType (BubbleScript.BUBBLE_BOMB);
 				break;
-			case 14:
+			case BubbleScript.BUBBLE_SHADOW:
 				go = spawnerShadow.dequeue ();
 				go.GetComponent<BubbleScript> ().setType (BubbleScript.BUBBLE_SHADOW);
 				break;
-			case 15:
+			case BubbleScript.BUBBLE_COLONY:
 				go = spawnerColony.dequeue ();
 				go.GetComponent<BubbleScript> ().setType (BubbleScript.BUBBLE_COLONY);
 				break;
@@ -464,8 +464,7 @@ public class SpawnerBubbles : MonoBehaviour
 	/// </summary>
 	void Update ()
 	{
-		// Only indices 0..14 are updated. The case values for the special BubbleScript types are
-		// defined elsewhere, so whether each one is animated depends on its value being below 15.
+		// Only indices 0..14 are updated, so BUBBLE_COLONY (15) does not spin.
 		for (int i = 0; i < 15; i++) {
 			rotations [i].eulerAngles = vectorRotate (i) * Timer.getTime () * speedRotateUp;
 		}
@@ -474,7 +473,7 @@ public class SpawnerBubbles : MonoBehaviour
 	/// <summary>
 	/// 10π ≈ 31.4 degrees per second per unit of axis, since eulerAngles is measured in degrees.
 	/// </summary>
-	float speedRotateUp = 10f * (float)Mathf.PI;
+	float speedRotateUp = 10f * Mathf.PI;
 	
 	
 	Vector3 vectorRotate (int type)
