@@ -88,31 +88,31 @@ public class PackSelector : MonoBehaviour {
 		// A world always has 100 levels. Earlier worlds are fully open, the current one is open up
 		// to maxLevel, and maxLevel+1 is shown as the next level.
 		for(i = 1; i <= 100; i++) {
-			bool doable = false;
 			bool done = false;
+			bool doable = false;
 			
 			int savedScore = -1;
 			
 			if(ManagerVars.world < ManagerVars.maxWorld) {
-				doable = true;
+				done = true;
 				score ++;
 			}
 			else if(ManagerVars.world == ManagerVars.maxWorld && i <= ManagerVars.maxLevel) {
-				doable = true;
+				done = true;
 				score ++;
 			}
 			else if(ManagerVars.world == ManagerVars.maxWorld && i <= ManagerVars.maxLevel+1) {
-				done = true;
+				doable = true;
 			}
 			else  if(i == 1 && ManagerVars.maxLevel == 100 && ManagerVars.world == ManagerVars.maxWorld + 1)  {
-				done = true;
+				doable = true;
 				score ++;
 			}
 			
-			if(doable) savedScore = ManagerVars.getScore(ManagerVars.world, i);
+			if(done) savedScore = ManagerVars.getScore(ManagerVars.world, i);
 			
 			
-			if(doable || done) {
+			if(done || doable) {
 				GameObject o = spawnerPack.dequeue();
 				o.SetActiveRecursively(true);
 				o.transform.parent = grid.transform;
@@ -123,7 +123,7 @@ public class PackSelector : MonoBehaviour {
 				if(savedScore == -1) {
 					savedScore = 0;
 				}
-				o.GetComponent<ItemLevel>().setValues(i, TextManager.translate["Level"]+" "+i, "", doable, done, savedScore);
+				o.GetComponent<ItemLevel>().setValues(i, TextManager.translate["Level"]+" "+i, "", done, doable, savedScore);
 			}
 			else {
 				GameObject o = spawnerPack.dequeue();
@@ -133,7 +133,7 @@ public class PackSelector : MonoBehaviour {
 				o.transform.localScale = new Vector3(1f, 1f, 1f);
 				o.transform.localPosition = new Vector3(0f, 0f, 0f);
 				o.GetComponent<UIButtonMessage>().draggablePanel = draggablePanel;
-				o.GetComponent<ItemLevel>().setValues(i, TextManager.translate["Level"]+" "+i, "", doable, done, -1);
+				o.GetComponent<ItemLevel>().setValues(i, TextManager.translate["Level"]+" "+i, "", done, doable, -1);
 			}
 		}
 		
@@ -142,27 +142,27 @@ public class PackSelector : MonoBehaviour {
 		int stat = score;
 		
 		
-		((Component)labelStats).GetComponent<UILabel>().text = stat+"%";
+		labelStats.GetComponent<UILabel>().text = stat+"%";
 		
 		if(ManagerVars.world == ManagerVars.maxWorld) {
 			
 			int actual = ManagerVars.maxLevel;
 			
-			((Component)draggablePanel).GetComponent<UIDraggablePanel>().SetDragAmount(0, 0.01f*(actual < 50 ? actual-1 : actual ), false);
+			draggablePanel.GetComponent<UIDraggablePanel>().SetDragAmount(0, 0.01f*(actual < 50 ? actual-1 : actual ), false);
 			grid.GetComponent<UIGrid>().Reposition();
 			
-			((Component)draggablePanel).GetComponent<UIDraggablePanel>().SetDragAmount(0, 0.01f*(actual < 50 ? actual-1 : actual ), false);
+			draggablePanel.GetComponent<UIDraggablePanel>().SetDragAmount(0, 0.01f*(actual < 50 ? actual-1 : actual ), false);
 			grid.GetComponent<UIGrid>().Reposition();
 			
-			((Component)draggablePanel).GetComponent<UIDraggablePanel>().SetDragAmount(0, 0.01f*(actual < 50 ? actual-1 : actual ), false);
+			draggablePanel.GetComponent<UIDraggablePanel>().SetDragAmount(0, 0.01f*(actual < 50 ? actual-1 : actual ), false);
 			grid.GetComponent<UIGrid>().Reposition();
 		}
 		else {
-			((Component)draggablePanel).GetComponent<UIDraggablePanel>().SetDragAmount (0, 0f, false);
+			draggablePanel.GetComponent<UIDraggablePanel>().SetDragAmount (0, 0f, false);
 			grid.GetComponent<UIGrid>().Reposition();
-			((Component)draggablePanel).GetComponent<UIDraggablePanel>().SetDragAmount (0, 0f, false);
+			draggablePanel.GetComponent<UIDraggablePanel>().SetDragAmount (0, 0f, false);
 			grid.GetComponent<UIGrid>().Reposition();
-			((Component)draggablePanel).GetComponent<UIDraggablePanel>().SetDragAmount (0, 0f, false);
+			draggablePanel.GetComponent<UIDraggablePanel>().SetDragAmount (0, 0f, false);
 			grid.GetComponent<UIGrid>().Reposition();
 		}
 		
@@ -225,8 +225,8 @@ public class PackSelector : MonoBehaviour {
 		if(ManagerMenu.instance.PanelToDisplay == ManagerMenu.enumPanelToDisplay.ChallengePacks && draggablePanel != null) {
 			
 			// avoid draggable panel bug
-			if(((Component)this.draggablePanel).GetComponent<UIPanel>().clipRange.x != 0) {
-				((Component)this.draggablePanel).GetComponent<UIPanel>().clipRange = new Vector4(0, ((Component)this.draggablePanel).GetComponent<UIPanel>().clipRange.y, ((Component)this.draggablePanel).GetComponent<UIPanel>().clipRange.z, ((Component)this.draggablePanel).GetComponent<UIPanel>().clipRange.w);
+			if(this.draggablePanel.GetComponent<UIPanel>().clipRange.x != 0) {
+				this.draggablePanel.GetComponent<UIPanel>().clipRange = new Vector4(0, this.draggablePanel.GetComponent<UIPanel>().clipRange.y, this.draggablePanel.GetComponent<UIPanel>().clipRange.z, this.draggablePanel.GetComponent<UIPanel>().clipRange.w);
 			}
 		
 		

@@ -93,7 +93,7 @@ public class PackSelectorCamera : MonoBehaviour {
 			GameObject go;
 
 			bool done = false;
-			bool locked = false;
+			bool doable = false;
 
 			int score = -1;
 
@@ -109,11 +109,11 @@ public class PackSelectorCamera : MonoBehaviour {
 
 			}else if(ManagerVars.world == ManagerVars.maxWorld && i <= (ManagerVars.maxLevel+1)){
 
-				locked = true;
+				doable = true;
 
 			}else if(i == 1 && ManagerVars.maxLevel == ManagerVars.nbLevels && ManagerVars.world == ManagerVars.maxWorld+1){
 
-				locked = true;
+				doable = true;
 				count++;
 
 			}
@@ -124,7 +124,7 @@ public class PackSelectorCamera : MonoBehaviour {
 
 			}
 
-			if(done || locked){
+			if(done || doable){
 				
 				go = spawnerPack.dequeue();
 				go.SetActiveRecursively(true);
@@ -138,7 +138,7 @@ public class PackSelectorCamera : MonoBehaviour {
 				}
 
 				go.GetComponent<UIDragCamera>().draggableCamera = cameraDrag;
-				go.GetComponent<ItemLevel>().setValues(i, TextManager.translate["Level"]+" "+i, string.Empty, done, locked, score);
+				go.GetComponent<ItemLevel>().setValues(i, TextManager.translate["Level"]+" "+i, string.Empty, done, doable, score);
 				
 			}else{
 				
@@ -150,11 +150,11 @@ public class PackSelectorCamera : MonoBehaviour {
 				go.transform.localPosition = new Vector3(0, 0, 0);
 				
 				go.GetComponent<UIDragCamera>().draggableCamera = cameraDrag;
-				go.GetComponent<ItemLevel>().setValues(i, TextManager.translate["Level"]+" "+i, string.Empty, done, locked, -1);
+				go.GetComponent<ItemLevel>().setValues(i, TextManager.translate["Level"]+" "+i, string.Empty, done, doable, -1);
 				
 			}
 
-			if(locked && ManagerVars.world == ManagerVars.maxWorld){
+			if(doable && ManagerVars.world == ManagerVars.maxWorld){
 
 				doableOne = go;
 				firstTime = true;

@@ -209,10 +209,10 @@ public class ScoreLoader : MonoBehaviour {
 		// Progress counts finished worlds plus a thousandth per level reached in the current one,
 		// so maxWorld=3, nbWorld=5, maxLevel=50 gives (2/5 + 0.05)*100 = 45%. The text is computed
 		// even though this label stays disabled in challenge mode.
-		challengeOverAll.text = (((float)(ManagerVars.maxWorld-1)/(float)ManagerVars.nbWorld)+((float)ManagerVars.maxLevel/1000f))*100f+"%";
+		challengeOverAll.text = (((float)(ManagerVars.maxWorld-1)/ManagerVars.nbWorld)+(ManagerVars.maxLevel/1000f))*100f+"%";
 		// Uses the same fraction as the percentage, scaled to 400 units, so 0.45 stretches the bar
 		// to 180 on x; y and z keep their current values.
-		bar1FG.transform.localScale=new Vector3((((float)(ManagerVars.maxWorld-1)/(float)ManagerVars.nbWorld)+((float)ManagerVars.maxLevel/1000f))*400f,bar1FG.transform.localScale.y,bar1FG.transform.localScale.z);
+		bar1FG.transform.localScale=new Vector3((((float)(ManagerVars.maxWorld-1)/ManagerVars.nbWorld)+(ManagerVars.maxLevel/1000f))*400f,bar1FG.transform.localScale.y,bar1FG.transform.localScale.z);
 		
 	}
 	private int getStarsWon()
