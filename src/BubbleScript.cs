@@ -255,7 +255,6 @@ public class BubbleScript : MonoBehaviour
 	private IEnumerator startEffectcolor()
 	{
 		yield return new WaitForSeconds(0.1f);
-		yield break;
 	}
 
 	public void makeGrow(float delay)
@@ -301,7 +300,6 @@ public class BubbleScript : MonoBehaviour
 		this.fallingByBomb = false;
 		this.timeStartFall = Timer.getTime();
 		this.firstTimeFalling = 0;
-		yield break;
 	}
 
 	private IEnumerator startFallByBomb(bool color, float delay, bool looseOrWin, bool win)
@@ -311,7 +309,6 @@ public class BubbleScript : MonoBehaviour
 		this.fallingByBomb = true;
 		this.timeStartFall = Timer.getTime();
 		this.firstTimeFalling = 0;
-		yield break;
 	}
 
 	/// <summary>

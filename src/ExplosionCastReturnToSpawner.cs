@@ -25,6 +25,5 @@ public class ExplosionCastReturnToSpawner : MonoBehaviour
 				break;
 			}
 		}
-		yield break;
 	}
 }
